@@ -24,6 +24,8 @@ public class SoundManager : MonoBehaviour {
 	public void Start () {
 		this.MusicButton ();
 		this.MusicButton ();
+		this.SoundsButton ();
+		this.SoundsButton ();
 	}
 
 	/// <summary>
