@@ -38,7 +38,7 @@ public static class Host {
 		Host.Frame ();
 	}
 
-	public static List<MonoBehaviour> Live () {
+	static List<MonoBehaviour> Live () {
 		return GameObject.scene.Where (g => g.activeSelf).SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToList ();
 	}
 
