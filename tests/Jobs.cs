@@ -302,7 +302,7 @@ public class Jobs {
 	}
 
 	[Fact]
-	public void GameOverWithALowerScoreLeavesTheSavedHighscore () {
+	public void TheSavedHighscoreShowsOnLoadAndALowerScoreLeavesIt () {
 		Jobs.Play ();
 		Jobs.Drop (0);
 		Jobs.Drop (1);
@@ -312,6 +312,9 @@ public class Jobs {
 		Jobs.Drop (2);
 		Assert.Equal (2, PlayerPrefs.GetInt ("highscore"));
 		Assert.Equal ("2", Manager.highscoreText.text);
+		PlayerPrefs.SetInt ("highscore", 3);
+		Host.Load ("Scene");
+		Assert.Equal ("3", Manager.highscoreText.text);
 	}
 
 	[Fact]

@@ -22,11 +22,10 @@ public class Manager : MonoBehaviour {
 	[NonSerialized]
 	public static Text highscoreText;
 	/// <summary>
-	/// Read once when the class initialises; afterwards kept in memory and written back on game
-	/// over.
+	/// Read in Awake; afterwards kept in memory and written back on game over.
 	/// </summary>
 	[NonSerialized]
-	public static int highscore = PlayerPrefs.GetInt ("highscore");
+	public static int highscore;
 	[NonSerialized]
 	public static float sliderPoints = 0.5f;
 	[NonSerialized]
@@ -41,6 +40,7 @@ public class Manager : MonoBehaviour {
 		Manager.highscoreText = (Text)(GameObject.Find ("HighScore").GetComponent (typeof(Text)));
 		// Half the visible height, used as the horizontal bound for lanes and clouds.
 		Manager.camHeight = Camera.main.orthographicSize;
+		Manager.highscore = PlayerPrefs.GetInt ("highscore");
 		Manager.highscoreText.text = Manager.highscore.ToString ();
 	}
 

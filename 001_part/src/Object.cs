@@ -14,14 +14,13 @@ public class Object : MonoBehaviour {
 	public Collider2D col;
 	public bool consumed;
 	public void Start () {
-		// Scores of exactly 10, 20 and 30 match no band and keep the current minSpeed.
-		if (Manager.score < 10) {
+		if (Manager.score <= 10) {
 			this.minSpeed = 5;
 		}
-		if (Manager.score > 10 && Manager.score < 20) {
+		if (Manager.score > 10 && Manager.score <= 20) {
 			this.minSpeed = 6;
 		}
-		if (Manager.score > 20 && Manager.score < 30) {
+		if (Manager.score > 20 && Manager.score <= 30) {
 			this.minSpeed = 7;
 		}
 		if (Manager.score > 30) {
