@@ -24,8 +24,7 @@ public class Calories : MonoBehaviour {
 	/// Negative num spends calories; no floor is applied here, so callers must check Get first.
 	/// </summary>
 	public static void Add (int num) {
-		var actualCalories = PlayerPrefs.GetInt ("calories");
-		PlayerPrefs.SetInt ("calories", (actualCalories + num));
+		PlayerPrefs.SetInt ("calories", PlayerPrefs.GetInt ("calories") + num);
 		PlayerPrefs.Save ();
 		Calories.UpdateCalories ();
 	}

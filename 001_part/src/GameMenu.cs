@@ -38,7 +38,7 @@ public class GameMenu : MonoBehaviour {
 
 	public void Play () {
 		// Starts at the middle body: 7 sprites give 7 / 2 = 3 by integer division.
-		Player.actualFatness = (((int)(Mathf.Round (GameMenu.player.bodys.Length / 2))));
+		Player.actualFatness = (int)Mathf.Round (GameMenu.player.bodys.Length / 2);
 		GameMenu.player.UpdatePlayer ();
 		Player.actualMove = 0;
 		Time.timeScale = 1;
@@ -70,27 +70,19 @@ public class GameMenu : MonoBehaviour {
 			}
 		}
 		if (GameMenu.play) {
-			{
-				Vector3 menuPosition = menuCanvas.transform.position;
-				menuPosition.y = Mathf.Lerp (menuCanvas.transform.position.y, 15, Time.deltaTime * 3);
-				menuCanvas.transform.position = menuPosition;
-			}
-			{
-				Vector3 gameplayPosition = this.gameplayObject.transform.position;
-				gameplayPosition.y = Mathf.Lerp (this.gameplayObject.transform.position.y, this.gobPos, Time.deltaTime * 3);
-				gameplayObject.transform.position = gameplayPosition;
-			}
+			Vector3 menuPosition = menuCanvas.transform.position;
+			menuPosition.y = Mathf.Lerp (menuCanvas.transform.position.y, 15, Time.deltaTime * 3);
+			menuCanvas.transform.position = menuPosition;
+			Vector3 gameplayPosition = this.gameplayObject.transform.position;
+			gameplayPosition.y = Mathf.Lerp (this.gameplayObject.transform.position.y, this.gobPos, Time.deltaTime * 3);
+			gameplayObject.transform.position = gameplayPosition;
 		} else {
-			{
-				Vector3 menuPosition = menuCanvas.transform.position;
-				menuPosition.y = Mathf.Lerp (menuCanvas.transform.position.y, 0, Time.deltaTime * 3);
-				menuCanvas.transform.position = menuPosition;
-			}
-			{
-				Vector3 gameplayPosition = this.gameplayObject.transform.position;
-				gameplayPosition.y = Mathf.Lerp (this.gameplayObject.transform.position.y, -10, Time.deltaTime * 3);
-				gameplayObject.transform.position = gameplayPosition;
-			}
+			Vector3 menuPosition = menuCanvas.transform.position;
+			menuPosition.y = Mathf.Lerp (menuCanvas.transform.position.y, 0, Time.deltaTime * 3);
+			menuCanvas.transform.position = menuPosition;
+			Vector3 gameplayPosition = this.gameplayObject.transform.position;
+			gameplayPosition.y = Mathf.Lerp (this.gameplayObject.transform.position.y, -10, Time.deltaTime * 3);
+			gameplayObject.transform.position = gameplayPosition;
 		}
 	}
 }

@@ -94,9 +94,9 @@ public class Generator : MonoBehaviour {
 	public static void Spawn (int num) {
 		// Lane index -2..2 times a fifth of the orthographic size gives x; e.g. size 5 gives lanes
 		// at -2, -1, 0, 1, 2.
-		Vector2 position = new Vector2 (((Manager.camHeight / 5) * UnityEngine.Random.Range (-2, 3)), 8);
-		var ObjectRef = (GameObject)(Instantiate (Generator.objectPrefab, position, Quaternion.identity));
-		var sprite = (SpriteRenderer)(ObjectRef.GetComponent (typeof(SpriteRenderer)));
+		Vector2 position = new Vector2 ((Manager.camHeight / 5) * UnityEngine.Random.Range (-2, 3), 8);
+		var ObjectRef = (GameObject)Instantiate (Generator.objectPrefab, position, Quaternion.identity);
+		var sprite = (SpriteRenderer)ObjectRef.GetComponent (typeof(SpriteRenderer));
 		if (num == 0) {
 			sprite.sprite = Generator.goodItems [UnityEngine.Random.Range (0, Generator.goodItems.Length)];
 			ObjectRef.tag = "good";

@@ -21,7 +21,7 @@ public class GlobalTimer : MonoBehaviour {
 
 	public void Awake () {
 		GlobalTimer.slider = this.sliderObject;
-		GlobalTimer.timerText = (Text)(GetComponent (typeof(Text)));
+		GlobalTimer.timerText = (Text)GetComponent (typeof(Text));
 		GlobalTimer.timerText.text = GlobalTimer.maxTime + "s";
 	}
 
@@ -30,10 +30,10 @@ public class GlobalTimer : MonoBehaviour {
 			GlobalTimer.slider.value = Mathf.Lerp (GlobalTimer.slider.value, GlobalTimer.visTime, Time.deltaTime * 10);
 			// Divides out timeScale so the countdown runs in real time while the game speeds up; a
 			// timeScale of zero would divide by zero.
-			GlobalTimer.timer += Time.deltaTime * ((1 / Time.timeScale));
+			GlobalTimer.timer += Time.deltaTime * (1 / Time.timeScale);
 			GlobalTimer.visTime = GlobalTimer.maxTime - GlobalTimer.timer;
 			if (GlobalTimer.visTime >= 0) {
-				GlobalTimer.timerText.text = ((Mathf.Round (GlobalTimer.visTime * 10)) / 10) + "s";
+				GlobalTimer.timerText.text = Mathf.Round (GlobalTimer.visTime * 10) / 10 + "s";
 			} else {
 				// visTime is set to -1 by End, so the run ends once instead of every frame.
 				if (GlobalTimer.visTime != -1) {
@@ -48,7 +48,7 @@ public class GlobalTimer : MonoBehaviour {
 	}
 
 	public static void End () {
-		GlobalTimer.timerText.text = 0 + "s";
+		GlobalTimer.timerText.text = "0s";
 		GlobalTimer.visTime = -1;
 		GlobalTimer.timer = 0;
 	}

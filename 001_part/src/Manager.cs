@@ -36,8 +36,8 @@ public class Manager : MonoBehaviour {
 		Manager.adSender = this.adSenderScript;
 		Manager.player = this.playerScript;
 		Manager.slider = this.goodSlider;
-		Manager.scoreText = (Text)(GameObject.Find ("Score").GetComponent (typeof(Text)));
-		Manager.highscoreText = (Text)(GameObject.Find ("HighScore").GetComponent (typeof(Text)));
+		Manager.scoreText = (Text)GameObject.Find ("Score").GetComponent (typeof(Text));
+		Manager.highscoreText = (Text)GameObject.Find ("HighScore").GetComponent (typeof(Text));
 		// Half the visible height, used as the horizontal bound for lanes and clouds.
 		Manager.camHeight = Camera.main.orthographicSize;
 		Manager.highscore = PlayerPrefs.GetInt ("highscore");
@@ -107,8 +107,8 @@ public class Manager : MonoBehaviour {
 		Generator.syringeCounter = 0;
 		// Clears every falling item by tag so none trigger catches after the run.
 		var destroyArray = GameObject.FindGameObjectsWithTag ("good");
-		destroyArray = (((GameObject[])(Boo.Lang.Runtime.RuntimeServices.AddArrays (typeof(GameObject), destroyArray, GameObject.FindGameObjectsWithTag ("bad")))));
-		destroyArray = (((GameObject[])(Boo.Lang.Runtime.RuntimeServices.AddArrays (typeof(GameObject), destroyArray, GameObject.FindGameObjectsWithTag ("dead")))));
+		destroyArray = (GameObject[])Boo.Lang.Runtime.RuntimeServices.AddArrays (typeof(GameObject), destroyArray, GameObject.FindGameObjectsWithTag ("bad"));
+		destroyArray = (GameObject[])Boo.Lang.Runtime.RuntimeServices.AddArrays (typeof(GameObject), destroyArray, GameObject.FindGameObjectsWithTag ("dead"));
 		for (int i = 0; i < destroyArray.Length; i++) {
 			Destroy (destroyArray [i]);
 		}

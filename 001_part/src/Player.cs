@@ -64,13 +64,12 @@ public class Player : MonoBehaviour {
 	}
 
 	public void UpdatePlayer () {
-		var num = PlayerPrefs.GetInt ("skin");
 		// Index 0 and out of range values are skipped, so the sprite stays unchanged at the
 		// extremes; fatness itself is not clamped.
 		if (Player.actualFatness > 0 && Player.actualFatness < this.bodys.Length) {
 			// Body comes from the selected skin; legs come from the shared array regardless of
 			// skin.
-			this.body.sprite = this.skinsManager.skins [num].fatness [Player.actualFatness].body;
+			this.body.sprite = this.skinsManager.skins [PlayerPrefs.GetInt ("skin")].fatness [Player.actualFatness].body;
 			this.leftLeg.sprite = this.legs [Player.actualFatness];
 			this.rightLeg.sprite = this.legs [Player.actualFatness];
 		}

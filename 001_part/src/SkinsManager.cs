@@ -8,10 +8,10 @@ using UnityEngine.UI;
 /// </summary>
 [Serializable]
 public class SkinsManager : MonoBehaviour {
-	public System.Collections.Generic.List<Skin> skins = new System.Collections.Generic.List<Skin> ();
+	public List<Skin> skins = new List<Skin> ();
 	[Serializable]
 	public class Skin {
-		public System.Collections.Generic.List<Fatness> fatness = new System.Collections.Generic.List<Fatness> ();
+		public List<Fatness> fatness = new List<Fatness> ();
 	}
 
 	[Serializable]

@@ -44,9 +44,9 @@ public class SkinsUpdate : MonoBehaviour {
 
 	public int CheckSkin () {
 		float dis = 10000;
-		int iter = default(int);
+		int iter = 0;
 		for (int i = 0; i < skins.Length; i++) {
-			float num = Vector2.Distance ((Vector2)skins [i].gameObject.transform.position, Vector2.zero);
+			float num = Vector2.Distance (skins [i].gameObject.transform.position, Vector2.zero);
 			if (num < dis) {
 				dis = num;
 				iter = i;

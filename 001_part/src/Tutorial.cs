@@ -7,7 +7,7 @@ public class Tutorial : MonoBehaviour {
 	[NonSerialized]
 	public static Image image;
 	public void Awake () {
-		Tutorial.image = (Image)(GetComponent (typeof(Image)));
+		Tutorial.image = (Image)GetComponent (typeof(Image));
 	}
 
 	/// <summary>
