@@ -96,17 +96,17 @@ public class Generator : MonoBehaviour {
 		// at -2, -1, 0, 1, 2.
 		Vector2 position = new Vector2 ((Manager.camHeight / 5) * UnityEngine.Random.Range (-2, 3), 8);
 		var ObjectRef = (GameObject)Instantiate (Generator.objectPrefab, position, Quaternion.identity);
-		var sprite = (SpriteRenderer)ObjectRef.GetComponent (typeof(SpriteRenderer));
+		var spriteRenderer = (SpriteRenderer)ObjectRef.GetComponent (typeof(SpriteRenderer));
 		if (num == 0) {
-			sprite.sprite = Generator.goodItems [UnityEngine.Random.Range (0, Generator.goodItems.Length)];
+			spriteRenderer.sprite = Generator.goodItems [UnityEngine.Random.Range (0, Generator.goodItems.Length)];
 			ObjectRef.tag = "good";
 		} else {
 			if (num == 1) {
-				sprite.sprite = Generator.badItems [UnityEngine.Random.Range (0, Generator.badItems.Length)];
+				spriteRenderer.sprite = Generator.badItems [UnityEngine.Random.Range (0, Generator.badItems.Length)];
 				ObjectRef.tag = "bad";
 			} else {
 				// Only the first hazard sprite is ever used.
-				sprite.sprite = Generator.deadItems [0];
+				spriteRenderer.sprite = Generator.deadItems [0];
 				ObjectRef.tag = "dead";
 			}
 		}

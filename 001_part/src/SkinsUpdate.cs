@@ -43,16 +43,16 @@ public class SkinsUpdate : MonoBehaviour {
 	}
 
 	public int CheckSkin () {
-		float dis = 10000;
-		int iter = 0;
+		float closestDistance = 10000;
+		int closest = 0;
 		for (int i = 0; i < skins.Length; i++) {
-			float num = Vector2.Distance (skins [i].gameObject.transform.position, Vector2.zero);
-			if (num < dis) {
-				dis = num;
-				iter = i;
+			float distance = Vector2.Distance (skins [i].gameObject.transform.position, Vector2.zero);
+			if (distance < closestDistance) {
+				closestDistance = distance;
+				closest = i;
 			}
 		}
-		return iter;
+		return closest;
 	}
 
 	public void Buy () {
