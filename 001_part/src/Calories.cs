@@ -24,7 +24,7 @@ public class Calories : MonoBehaviour {
 	/// Negative num spends calories; no floor is applied here, so callers must check Get first.
 	/// </summary>
 	public static void Add (int num) {
-		PlayerPrefs.SetInt ("calories", PlayerPrefs.GetInt ("calories") + num);
+		PlayerPrefs.SetInt ("calories", Calories.Get () + num);
 		PlayerPrefs.Save ();
 		Calories.UpdateCalories ();
 	}
